@@ -62,6 +62,18 @@ namespace GALNONIX.Tests
         }
 
         [Fact]
+        public void MaidenheadLocator_DoubleToLatLong()
+        {
+            var ll = MaidenheadLocator.LocatorToLatLon("JO31");
+
+            Assert.Equal("7° 0' E", MaidenheadLocator.DoubleToLatLong(ll.Lon, false));
+            Assert.Equal("51° 30' N", MaidenheadLocator.DoubleToLatLong(ll.Lat, true));
+            Assert.Equal("7° 30' W", MaidenheadLocator.DoubleToLatLong(-7.5, false));
+            Assert.Equal("35° 30' S", MaidenheadLocator.DoubleToLatLong(-35.5, true));
+            Assert.Equal("35° 30' 36\" N", MaidenheadLocator.DoubleToLatLong(35.51, true));
+        }
+
+        [Fact]
         public void NumberLib_ParsesSafely()
         {
             Assert.Equal(12, "12".ParseIntSafe());
@@ -140,6 +152,24 @@ namespace GALNONIX.Tests
         }
 
         [Fact]
+        public void Gui_MinTextSizeHonoursTheFlags()
+        {
+            using (var bitmap = new Bitmap(100, 20))
+            using (var graphics = Graphics.FromImage(bitmap))
+            {
+                var e = new PaintEventArgs(graphics, new Rectangle(0, 0, 100, 20));
+                var font = Control.DefaultFont;
+
+                var padded = Gui.MinTextSize("DL1ABC", font, TextFormatFlags.Default, e);
+                var unpadded = Gui.MinTextSize("DL1ABC", font, TextFormatFlags.NoPadding, e);
+
+                Assert.True(unpadded.Width < padded.Width);
+                Assert.Equal(unpadded, Gui.MinTextSize("DL1ABC", font, TextFormatFlags.NoPrefix | TextFormatFlags.NoPadding, e));
+                Assert.Equal(unpadded, Gui.MinTextSize("DL1ABC", font, e));
+            }
+        }
+
+        [Fact]
         public void Gui_GetFlagsForContentAlignment()
         {
             Assert.Equal(TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter, Gui.GetFlagsForContentAlignment(DataGridViewContentAlignment.MiddleCenter));
@@ -177,10 +207,11 @@ namespace GALNONIX.Tests
                 grid.Columns[2].Visible = false;
                 grid.RowTemplate.Height = 22;
                 grid.Rows.Add(3);
+                grid.Rows[1].Visible = false;
 
                 Assert.Equal(110, Gui.DataGridViewWidth(grid));
-                Assert.Equal(66, Gui.DataGridViewHeight(grid));
-                Assert.Equal(96, Gui.DataGridViewHeight(grid, true));
+                Assert.Equal(44, Gui.DataGridViewHeight(grid));
+                Assert.Equal(74, Gui.DataGridViewHeight(grid, true));
             }
         }
 

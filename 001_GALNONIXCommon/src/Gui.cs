@@ -45,11 +45,7 @@ namespace GALNONIX.Common
 
         public static Size MinTextSize( string text, Font font, TextFormatFlags textFormatFlags, PaintEventArgs e )
         {
-            // This result is overwritten on the next line, so textFormatFlags has no effect on the
-            // returned size.
             var sz = TextRenderer.MeasureText( e.Graphics, text, font, Size.Empty, textFormatFlags );
-            // Measures with default flags, including padding and prefix handling.
-            sz = TextRenderer.MeasureText( e.Graphics, text, font );
             if ( EnvironmentLib.IsMonoUnix() )
             {
                 sz.Width += 4;
@@ -61,10 +57,8 @@ namespace GALNONIX.Common
 
         public static Size MinTextSize( string text, Font font, PaintEventArgs e )
         {
-            // Overwritten by the next line, so the NoPrefix/NoPadding measurement is discarded.
             var sz = TextRenderer.MeasureText( e.Graphics, text, font, Size.Empty,
                                                (TextFormatFlags.NoPrefix | TextFormatFlags.NoPadding) );
-            sz = TextRenderer.MeasureText( e.Graphics, text, font );
             if ( EnvironmentLib.IsMonoUnix() )
             {
                 sz.Width += 4;
@@ -180,15 +174,18 @@ namespace GALNONIX.Common
         }
 
         /// <summary>
-        /// Includes every row, hidden ones too, and adds the header height only when asked. An
-        /// empty grid gives 0 or the header height.
+        /// Sums only visible rows, and adds the header height only when asked. An empty grid gives
+        /// 0 or the header height.
         /// </summary>
         public static int DataGridViewHeight( DataGridView dgv, bool includeHeader = false )
         {
             var height = includeHeader ? dgv.ColumnHeadersHeight : 0;
             foreach (DataGridViewRow row in dgv.Rows)
             {
-                height += row.Height;
+                if ( row.Visible )
+                {
+                    height += row.Height;
+                }
             }
 
             return height;
