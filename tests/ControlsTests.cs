@@ -231,6 +231,7 @@ namespace GALNONIX.Tests
                 padding.Increment = 0;
                 Assert.Equal(new Padding(1, 5, 3, 4), padding.Value);
                 Assert.Equal(1, padding.Increment);
+                Assert.Equal("ValueChanged", TypeDescriptor.GetDefaultEvent(padding).Name);
             }
         }
 

@@ -1218,7 +1218,7 @@ namespace GALNONIX.CommonControls.AlertTile
             int bottomY = containerSize.Height - offsets.Bottom - contentSize.Height;
 
             int posX = offsets.Left;
-            int posY = offsets.Left;
+            int posY = offsets.Top;
 
             switch (position)
             {
@@ -2099,11 +2099,12 @@ namespace GALNONIX.CommonControls.AlertTile
         {
 
             if (TextB4.Visible == false) { return; }
+            if (Data.IsB4 == false) { return; }
             // With MatchColors on, the B4 text uses the callsign pair instead of its own colors.
             Color textB4HoldForeColor = (MatchColors == true)  ? TextCallsign.ForeColor : TextB4.ForeColor;
             Color textB4HoldBackColor = (MatchColors == true) ? TextCallsign.BackColor : TextB4.BackColor;
 
-            // The B4 text is always the fixed string "B4". Only its visibility and colors vary.
+            // The B4 text is the fixed string "B4", drawn only while Data.IsB4 is set.
             DrawTextLine(e.Graphics, "B4", TextB4.Font, textB4HoldForeColor, textB4HoldBackColor, TextB4.TextRectangle, TextB4.BackRectangle, !Tile.GradientBackground, TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix | TextFormatFlags.SingleLine | TextFormatFlags.NoPadding);
             
 
@@ -3289,6 +3290,8 @@ namespace GALNONIX.CommonControls.AlertTile
 				
 				if (ToolTip.Icon == ToolTipIcon.None) { 
 					MasterToolTip.ToolTipTitle = ToolTip.Title + " Info";
+				} else {
+					MasterToolTip.ToolTipTitle = ToolTip.Title;
 				}
 				
 				MasterToolTip.AutoPopDelay = ToolTip.AutoPopDelay;
@@ -3299,8 +3302,6 @@ namespace GALNONIX.CommonControls.AlertTile
                 MasterToolTip.ShowAlways = ToolTip.ShowAlways;
                 MasterToolTip.UseAnimation = ToolTip.UseAnimation;
                 MasterToolTip.UseFading = ToolTip.UseFading;
-
-                MasterToolTip.ToolTipTitle = ToolTip.Title;
 
             }
 

@@ -2,7 +2,7 @@ namespace GALNONIX.CommonControls.UpDownControls {
 /// <summary>
 /// Designer attribute naming the event the form designer offers first for this control.
 /// </summary>
-[System.ComponentModel.DefaultEvent("ValueChange")]
+[System.ComponentModel.DefaultEvent("ValueChanged")]
 public class UpDownPadding : System.Windows.Forms.UserControl {
 /// <summary>
 /// Holds the last padding pushed through Value. It starts with all sides at 0, which matches the
