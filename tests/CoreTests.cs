@@ -117,6 +117,23 @@ namespace GALNONIX.Tests
         }
 
         [Fact]
+        public void MyNLogger_NamesItsLogFilesInTheProfileDir()
+        {
+            var logging = Path.Combine(HamAppsLib.ProfileDir().FullName, "Logging");
+
+            Assert.Equal(Path.Combine(logging, "dxlab_spots.log"), FileName(MyNLogger.LogConfig("spots.log")));
+            Assert.Equal(Path.Combine(logging, "_dxlab02.log"), FileName(MyNLogger.LogConfig()));
+            Assert.Equal(Path.Combine(logging, "dxlab_old.log"), FileName(MyNLogger.LogConfigOld("old.log")));
+            Assert.Equal("download.log", FileName(MyNLogger.LogConfig((FileInfo)null)));
+        }
+
+        private static string FileName(NLog.Config.LoggingConfiguration config)
+        {
+            var target = (NLog.Targets.FileTarget)config.FindTargetByName("file");
+            return target.FileName.Render(NLog.LogEventInfo.CreateNullEvent());
+        }
+
+        [Fact]
         public void SingleInstanceMutex_SeesASecondInstance()
         {
             var first = new SingleInstanceMutex();

@@ -4,7 +4,7 @@ namespace GALNONIX.CommonControls.AlertTile
 {
     /// <summary>
     /// The status line: a text whose content the tile builds from Data and the Show flags into
-    /// Text, which raises nothing.
+    /// Text, which raises nothing. Its changes are reported through StatusPropChanged only.
     /// </summary>
     public class StatusProps : TextProps
     {
