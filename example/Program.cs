@@ -53,7 +53,6 @@ namespace GALNONIX.Example
             panel.Controls.AddRange(new Control[] { tile, color, combo, dual, quad, padding });
 
             var flash = new ToolStripCheckBox { Text = "Flash" };
-            flash.CheckBoxControl.Text = "Flash";
             flash.CheckedChanged += (s, e) => { tile.Flash.Enabled = flash.Checked; Show("Flash: " + flash.Checked); };
             var spots = new ToolStripLabelEx { ToolTipTitle = "Spots", ToolTipText = "Spots shown on the tile" };
             spots.LabelExControl.Text = "Spots: 1";
