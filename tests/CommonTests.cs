@@ -3,7 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using GALNONIX.Common;
 using GALNONIX.Core.Serialization;
@@ -89,6 +89,7 @@ namespace GALNONIX.Tests
             Assert.Equal("05", NumberLib.IntToString(5, "00"));
             Assert.Equal("", NumberLib.LongToString(0));
             Assert.Equal(2, NumberLib.RotateLeft(1, 33));
+            Assert.Equal(1, NumberLib.RotateLeft(int.MinValue, 1));
         }
 
         [Fact]
@@ -108,35 +109,17 @@ namespace GALNONIX.Tests
         public void FileLib_WritesLinesWithTimeStamp()
         {
             FileLib.CreateEmptyFile(_file);
-            "first".WriteLineAsync(_file);
-            WaitForLines(1);
-            "second".WriteLineWithTimeStampAsync(_file);
-            var lines = WaitForLines(2);
+            var longLine = new string('x', 100000);
+            Task.WaitAll(longLine.WriteLineAsync(_file), "first".WriteLineAsync(_file), "second".WriteLineWithTimeStampAsync(_file));
+            var lines = File.ReadAllLines(_file.FullName);
 
-            Assert.Equal("first", lines[0]);
-            Assert.Matches(new Regex(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d - second$"), lines[1]);
+            Assert.Equal(new[] { longLine, "first" }, lines.Take(2));
+            Assert.Matches(new Regex(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d - second$"), lines[2]);
+            var missingDir = new FileInfo(Path.Combine(_file.FullName + ".dir", "x.log"));
+            Assert.Throws<DirectoryNotFoundException>(() => "lost".WriteLineAsync(missingDir).GetAwaiter().GetResult());
 
             FileLib.CreateEmptyFile(_file.FullName);
             Assert.Equal(0, new FileInfo(_file.FullName).Length);
-        }
-
-        private string[] WaitForLines(int count)
-        {
-            for (var i = 0; i < 200; i++)
-            {
-                try
-                {
-                    var lines = File.ReadAllLines(_file.FullName);
-                    if (lines.Length >= count) { return lines; }
-                }
-                catch (IOException)
-                {
-                }
-
-                Thread.Sleep(10);
-            }
-
-            return File.ReadAllLines(_file.FullName);
         }
 
         [Fact]

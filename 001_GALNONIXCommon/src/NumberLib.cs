@@ -93,7 +93,8 @@ namespace GALNONIX.Common
         {
             // Keeps the shift count within 0..31, e.g. 33 becomes 1.
             nBits = nBits % 32;
-            return (((value) << nBits) | ((value) >> (32 - nBits)));
+            // An unsigned right shift brings the bits shifted out at the top back in at the bottom.
+            return (((value) << nBits) | (int)((uint)(value) >> (32 - nBits)));
         }
     }
 }
