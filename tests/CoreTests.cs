@@ -41,6 +41,12 @@ namespace GALNONIX.Tests
             Assert.Equal("true", args["e"]);
             Assert.False(args.Exists("plain"));
             Assert.Equal("", args["missing"]);
+
+            args = new CLParser(new[] { "-log", @"C:\logs\spots.log", "-url", "http://localhost:7300/spots", "band=20m", "mode:FT8" });
+            Assert.Equal(@"C:\logs\spots.log", args["log"]);
+            Assert.Equal("http://localhost:7300/spots", args["url"]);
+            Assert.Equal("20m", args["band"]);
+            Assert.Equal("FT8", args["mode"]);
         }
 
         [Fact]
@@ -57,6 +63,9 @@ namespace GALNONIX.Tests
             Assert.Equal("DL1ABC", again.Config.Name);
             Assert.Equal(3, again.Config.Count);
             Assert.Null(again.Config.Secret);
+
+            var unwritable = new ConfigurationProvider<Settings>(new FileInfo(Path.Combine(_file.FullName + ".dir", "settings.bin")));
+            Assert.Throws<DirectoryNotFoundException>(() => unwritable.WriteConfig());
         }
 
         [Fact]

@@ -25,6 +25,12 @@ namespace GALNONIX.Core
             foreach (string arg in args)
             {
                 var argParts = regex.Split(arg, 3);
+                // An argument with no leading dash or slash is a value: whole, such as a path or a URL,
+                // for a pending switch; otherwise a "key=value" or "key:value" pair.
+                if (argParts.Length > 1 && argParts[0] != "")
+                {
+                    argParts = currentKey != null ? new[] { arg } : regex.Split("-" + arg, 3);
+                }
                 switch (argParts.Length)
                 {
                     // A plain value binds to the pending switch; with no pending switch it is

@@ -102,13 +102,14 @@ namespace GALNONIX.Core
 
             try
             {
-                // Always asks the writer to throw, but the catch below logs and swallows it, so a
-                // failed save is silent to the caller.
+                // Always asks the writer to throw; the catch below logs it and passes it on to the
+                // caller when throwExceptions is set.
                 Binary.WriteToFile(file, sload, true);
             }
             catch (Exception ex)
             {
                 Logger.Error(ex, $"ERROR Serializing: <{file}>");
+                if (throwEx) { throw; }
             }
         }
     }
