@@ -67,6 +67,20 @@ namespace GALNONIX.Tests
         }
 
         [Fact]
+        public void ComboBoxEx_BindsADataSourceOnceCreated()
+        {
+            using (var combo = new ComboBoxEx())
+            {
+                combo.CreateControl();
+
+                combo.DataSource = new[] { "80m", "20m", "40m" };
+
+                Assert.Equal(new object[] { "80m", "20m", "40m" }, combo.Items.Cast<object>());
+                Assert.Equal(-1, combo.SelectedIndex);
+            }
+        }
+
+        [Fact]
         public void ColorSelect_ColorRaisesOnceAndColoursTheSwatch()
         {
             using (var select = new ColorSelect())
@@ -79,6 +93,7 @@ namespace GALNONIX.Tests
 
                 Assert.Equal(new[] { Color.Red }, raised);
                 Assert.Equal(Color.Red, Field<Label>(select, "lblColor").BackColor);
+                Assert.Equal("", Field<Label>(select, "lblText").Text);
             }
         }
 

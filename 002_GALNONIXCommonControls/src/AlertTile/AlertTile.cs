@@ -73,6 +73,7 @@ namespace GALNONIX.CommonControls.AlertTile
         /// </summary>
         private Size _ContentMaxSize = new Size(0, 0);
         private bool _Suspended = false;
+        private bool _FlashColorsSaved = false;
 
 		private BorderProps _Border = new BorderProps();
 		private DataProps _Data = new DataProps();
@@ -423,6 +424,7 @@ namespace GALNONIX.CommonControls.AlertTile
 
             ResumeLayout();
             _Suspended = false;
+            Invalidate();
 
         }
 
@@ -1396,6 +1398,8 @@ namespace GALNONIX.CommonControls.AlertTile
                 // Tile.Size, so Size, Dock and Anchor cannot change the tile's dimensions at run
                 // time. Location is still taken from x and y.
                 base.SetBoundsCore(x, y, Tile.Size.Width, Tile.Size.Height, specified);
+            } else {
+                base.SetBoundsCore(x, y, width, height, specified);
             }
         }
         private void Control_DoubleClick(object sender, EventArgs e)
@@ -1533,8 +1537,7 @@ namespace GALNONIX.CommonControls.AlertTile
         private void Control_Paint(object sender, PaintEventArgs e)
         {
             // While BeginUpdate is in effect the whole paint is skipped, so nothing is drawn from
-            // half-updated layout data. EndUpdate clears the flag, but it does not invalidate on
-            // its own.
+            // half-updated layout data. EndUpdate clears the flag and invalidates the tile.
             if (_Suspended == true) { return; }
 
             GdiPlus_RenderBackground(e);
@@ -3326,6 +3329,8 @@ namespace GALNONIX.CommonControls.AlertTile
             // If flashing is already running, a second enable is ignored. This keeps the saved
             // colors from being overwritten with colors that are currently inverted.
             if ((Flash.Enabled == true) && (FlashTimer.Enabled == true)) { return; }
+            // A stop is ignored until a start has saved the colors, so there is something to restore.
+            if ((Flash.Enabled == false) && (_FlashColorsSaved == false)) { return; }
             
             // Setting the timer interval after enabling still takes effect, because Interval can
             // be changed while the timer runs.
@@ -3370,6 +3375,7 @@ namespace GALNONIX.CommonControls.AlertTile
                 ColorState.FlagCqColor = FlagCq.Color;
                 ColorState.FlagB4Color = FlagB4.Color;
                 ColorState.FlagTxtMsgColor = FlagTxtMsg.Color;
+                _FlashColorsSaved = true;
 
             }
             else
@@ -3410,6 +3416,7 @@ namespace GALNONIX.CommonControls.AlertTile
                 FlagB4.Color = ColorState.FlagB4Color;
                 FlagCq.Color = ColorState.FlagCqColor;
                 FlagTxtMsg.Color = ColorState.FlagTxtMsgColor;
+                _FlashColorsSaved = false;
 
             }
 

@@ -4,8 +4,7 @@ namespace GALNONIX.CommonControls.AlertTile
 {
     /// <summary>
     /// Enabled starts or stops the tile's flashing. Interval, the time between swaps in
-    /// milliseconds, is read when flashing starts and raises nothing: the tile would take a change
-    /// while not flashing for a stop and put back colours it never saved.
+    /// milliseconds, is read when flashing starts and raises nothing.
     /// </summary>
     public class FlashProps : PropsBase
     {

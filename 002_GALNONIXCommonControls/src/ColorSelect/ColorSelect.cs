@@ -35,6 +35,8 @@ namespace GALNONIX.CommonControls.ColorSelect
 		public ColorSelect()
 		{
 			InitializeComponent();
+			// The caption starts as Text does, empty, not with the designer's placeholder.
+			this.lblText.Text = this._Text;
 		}
 
 		#endregion Constructors
@@ -182,7 +184,7 @@ namespace GALNONIX.CommonControls.ColorSelect
 
 						// Centres the narrower label over the wider one; e.g. a 23-wide swatch
 						// under a 13-wide caption sits caption at x = 5.
-						if (sz.Width < lblColor.Width)
+						if (lblText.Width < lblColor.Width)
 						{
 							w = lblColor.Width;
 							lblText.Location = new Point(((lblColor.Width - lblText.Width)) / 2, 0);
@@ -264,24 +266,27 @@ namespace GALNONIX.CommonControls.ColorSelect
 		{
 			// Dialog options are copied from this control's properties on every call, so changes
 			// take effect on the next click.
-			ColorDialog objDlg = new ColorDialog
+			using (ColorDialog objDlg = new ColorDialog
 			{
 				AllowFullOpen = AllowFullOpen,
 				FullOpen = FullOpen,
 				ShowHelp = ShowHelp,
 				CustomColors = CustomColors,
 				Color = oColor
-			};
-
-			if (objDlg.ShowDialog() == DialogResult.OK)
+			})
 			{
-				return objDlg.Color;
-			}
-			else
-			{
-				// Cancelling returns the original colour, which the Color setter then ignores as
-				// unchanged.
-				return oColor;
+				if (objDlg.ShowDialog() == DialogResult.OK)
+				{
+					// Custom colours defined in the dialog are kept for its next opening.
+					CustomColors = objDlg.CustomColors;
+					return objDlg.Color;
+				}
+				else
+				{
+					// Cancelling returns the original colour, which the Color setter then ignores as
+					// unchanged.
+					return oColor;
+				}
 			}
 		}
 

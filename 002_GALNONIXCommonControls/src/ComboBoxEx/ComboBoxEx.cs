@@ -89,6 +89,9 @@ namespace GALNONIX.CommonControls.ComboBoxEx
 			get { return this.cbo.DataSource; }
 			set
 			{
+				// A combo cannot be sorted while bound, so the data source keeps its own order.
+				if (value != null)
+					this.cbo.Sorted = false;
 				this.cbo.DataSource = value;
 				// After binding, the first row would otherwise be selected; both resets leave
 				// nothing chosen.

@@ -37,5 +37,14 @@ namespace GALNONIX.CommonControls.LabelEx
             get { return this._tooltip.ToolTipTitle; }
             set { this._tooltip.ToolTipTitle = value; }
         }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                _tooltip.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 }

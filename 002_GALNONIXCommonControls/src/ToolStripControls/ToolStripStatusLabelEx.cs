@@ -57,5 +57,17 @@ namespace GALNONIX.CommonControls.ToolStripControls
         }
 
         #endregion
+
+        /// <summary>
+        /// The tip belongs to this label, so it goes with it, off the parent strip.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                _tooltip.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 }

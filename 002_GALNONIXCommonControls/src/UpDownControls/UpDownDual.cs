@@ -196,7 +196,9 @@ namespace GALNONIX.CommonControls.UpDownControls
         private void numericUpDownPrimary_ValueChanged(object sender, EventArgs e)
         {
             // IntValues is a struct, so the copy is changed and then assigned back; Value.One = x
-            // would change only a temporary. Setting One clears the all-equal flag.
+            // would change only a temporary. Setting One clears the all-equal flag, so a box that
+            // already shows Value, as when Value itself was assigned, writes nothing back.
+            if ((int)numericUpDownOne.Value == Value.One) return;
             var value = Value;
             value.One = (int)numericUpDownOne.Value;
             Value = value;
@@ -204,6 +206,7 @@ namespace GALNONIX.CommonControls.UpDownControls
 
         private void numericUpDownSecondary_ValueChanged(object sender, EventArgs e)
         {
+            if ((int)numericUpDownTwo.Value == Value.Two) return;
             var value = Value;
             value.Two = (int)numericUpDownTwo.Value;
             Value = value;

@@ -195,21 +195,25 @@ bottomUpDown.ValueChanged -= value;
 /// not loop. The decimal to int cast drops any fraction, so 12.7 becomes 12.
 /// </summary>
 private void LeftUpDown_ValueChanged(object sender, System.EventArgs e) {
+if ((int)leftUpDown.Value == Value.Left) return;
 System.Windows.Forms.Padding s = Value;
 s.Left = (int)leftUpDown.Value;
 Value = s;
 }
 private void TopUpDown_ValueChanged(object sender, System.EventArgs e) {
+if ((int)topUpDown.Value == Value.Top) return;
 System.Windows.Forms.Padding s = Value;
 s.Top = (int)topUpDown.Value;
 Value = s;
 }
 private void RightUpDown_ValueChanged(object sender, System.EventArgs e) {
+if ((int)rightUpDown.Value == Value.Right) return;
 System.Windows.Forms.Padding s = Value;
 s.Right = (int)rightUpDown.Value;
 Value = s;
 }
 private void BottomUpDown_ValueChanged(object sender, System.EventArgs e) {
+if ((int)bottomUpDown.Value == Value.Bottom) return;
 System.Windows.Forms.Padding s = Value;
 s.Bottom = (int)bottomUpDown.Value;
 Value = s;

@@ -339,21 +339,25 @@ fourUpDown.ValueChanged -= value;
 /// further events because the values already match. The cast truncates toward zero.
 /// </summary>
 private void OneUpDown_ValueChanged(object sender, System.EventArgs e) {
+if ((int)oneUpDown.Value == Value.One) return;
 IntValues s = Value;
 s.One = (int)oneUpDown.Value;
 Value = s;
 }
 private void TwoUpDown_ValueChanged(object sender, System.EventArgs e) {
+if ((int)twoUpDown.Value == Value.Two) return;
 IntValues s = Value;
 s.Two = (int)twoUpDown.Value;
 Value = s;
 }
 private void ThreeUpDown_ValueChanged(object sender, System.EventArgs e) {
+if ((int)threeUpDown.Value == Value.Three) return;
 IntValues s = Value;
 s.Three = (int)threeUpDown.Value;
 Value = s;
 }
 private void FourUpDown_ValueChanged(object sender, System.EventArgs e) {
+if ((int)fourUpDown.Value == Value.Four) return;
 IntValues s = Value;
 s.Four = (int)fourUpDown.Value;
 Value = s;
