@@ -41,7 +41,7 @@ internal sealed class Resources2 {
     /// <summary>
     ///   Searches for a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap GetBitmap1() {
+    internal static System.Drawing.Bitmap GetIcoReset() {
         object obj = GetResourceManager().GetObject("ico_Reset", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -49,7 +49,7 @@ internal sealed class Resources2 {
     /// <summary>
     ///   Searches for a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap GetBitmap2() {
+    internal static System.Drawing.Bitmap GetIco12x12Blank() {
         object obj = GetResourceManager().GetObject("ico12x12_blank", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -57,7 +57,7 @@ internal sealed class Resources2 {
     /// <summary>
     ///   Searches for a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap GetBitmap3() {
+    internal static System.Drawing.Bitmap GetIco12x12BulletArrowDownFiltered() {
         object obj = GetResourceManager().GetObject("ico12x12_bullet_arrow_down_Filtered", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -65,7 +65,7 @@ internal sealed class Resources2 {
     /// <summary>
     ///   Searches for a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap GetBitmap4() {
+    internal static System.Drawing.Bitmap GetIco12x12BulletArrowDownNormal01() {
         object obj = GetResourceManager().GetObject("ico12x12_bullet_arrow_down_Normal_01", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -73,7 +73,7 @@ internal sealed class Resources2 {
     /// <summary>
     ///   Searches for a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap GetBitmap5() {
+    internal static System.Drawing.Bitmap GetIco12x12BulletArrowUpFiltered() {
         object obj = GetResourceManager().GetObject("ico12x12_bullet_arrow_up_Filtered", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -81,7 +81,7 @@ internal sealed class Resources2 {
     /// <summary>
     ///   Searches for a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap GetBitmap6() {
+    internal static System.Drawing.Bitmap GetIco12x12BulletArrowUpNormal01() {
         object obj = GetResourceManager().GetObject("ico12x12_bullet_arrow_up_Normal_01", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -89,7 +89,7 @@ internal sealed class Resources2 {
     /// <summary>
     ///   Searches for a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap GetBitmap7() {
+    internal static System.Drawing.Bitmap GetIco12x12CalendarHighlighted() {
         object obj = GetResourceManager().GetObject("ico12x12Calendar_Highlighted", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -97,7 +97,7 @@ internal sealed class Resources2 {
     /// <summary>
     ///   Searches for a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap GetBitmap8() {
+    internal static System.Drawing.Bitmap GetIco12x12CalendarNormal01() {
         object obj = GetResourceManager().GetObject("ico12x12Calendar_Normal_01", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -105,7 +105,7 @@ internal sealed class Resources2 {
     /// <summary>
     ///   Searches for a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap GetBitmap9() {
+    internal static System.Drawing.Bitmap GetIco12x12DeleteNormal01() {
         object obj = GetResourceManager().GetObject("ico12x12Delete_Normal_01", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }
@@ -113,7 +113,7 @@ internal sealed class Resources2 {
     /// <summary>
     ///   Searches for a localized resource of type System.Drawing.Bitmap.
     /// </summary>
-    internal static System.Drawing.Bitmap GetBitmap10() {
+    internal static System.Drawing.Bitmap GetIco12x12DeleteNormalXIcons8All() {
         object obj = GetResourceManager().GetObject("ico12x12Delete_Normal_x_Icons8_All", resourceCulture);
         return ((System.Drawing.Bitmap)(obj));
     }

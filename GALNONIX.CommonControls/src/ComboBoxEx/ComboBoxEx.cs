@@ -352,7 +352,7 @@ namespace GALNONIX.CommonControls.ComboBoxEx
 			this.lblText.TextAlign = ContentAlignment.BottomLeft;
 			this.lblText.Click += new System.EventHandler(this.OnSelectedClick);
 
-			this.cmdClear.Image = Resources2.GetBitmap2();
+			this.cmdClear.Image = Resources2.GetIco12x12Blank();
 			this.cmdClear.Location = new Point(83, 3);
 			this.cmdClear.Margin = new Padding(0);
 			this.cmdClear.Name = "cmdClear";
