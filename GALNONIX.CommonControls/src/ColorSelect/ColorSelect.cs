@@ -297,17 +297,16 @@ namespace GALNONIX.CommonControls.ColorSelect
 
 		private void OnSelectColor(object sender, System.EventArgs e)
 		{
-			Color c = this.DisplayColorDialog(lblColor.BackColor);
-			this.Color = c;
+			this.Color = this.DisplayColorDialog(lblColor.BackColor);
 		}
 
-		private void OnMouseEnterLable(object sender, System.EventArgs e)
+		private void OnMouseEnterLabel(object sender, System.EventArgs e)
 		{
 			this.Cursor = Cursors.Hand;
 
 		}
 
-		private void OnMouseLeaveLable(object sender, System.EventArgs e)
+		private void OnMouseLeaveLabel(object sender, System.EventArgs e)
 		{
 			this.Cursor = Cursors.Default;
 		}
@@ -356,8 +355,8 @@ namespace GALNONIX.CommonControls.ColorSelect
 			this.lblColor.Size = new Size(23, 14);
 			this.lblColor.TabIndex = 0;
 			this.lblColor.Click += new System.EventHandler(this.OnSelectColor);
-			this.lblColor.MouseEnter += new System.EventHandler(this.OnMouseEnterLable);
-			this.lblColor.MouseLeave += new System.EventHandler(this.OnMouseLeaveLable);
+			this.lblColor.MouseEnter += new System.EventHandler(this.OnMouseEnterLabel);
+			this.lblColor.MouseLeave += new System.EventHandler(this.OnMouseLeaveLabel);
 			this.lblText.AutoSize = true;
 			this.lblText.Location = new Point(23, 0);
 			this.lblText.Margin = new Padding(0);

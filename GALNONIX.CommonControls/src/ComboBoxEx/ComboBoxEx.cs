@@ -18,7 +18,7 @@ namespace GALNONIX.CommonControls.ComboBoxEx
 		/// Forwarding to the inner combo means the sender seen by subscribers is that combo, not
 		/// this control.
 		/// </summary>
-		public new event EventHandler SelectedIndexChanged
+		public event EventHandler SelectedIndexChanged
 		{
 			add { this.cbo.SelectedIndexChanged += value; }
 			remove { this.cbo.SelectedIndexChanged -= value; }
@@ -135,7 +135,7 @@ namespace GALNONIX.CommonControls.ComboBoxEx
 				// the combo.
 				if (value != -1)
 				{
-					this.AttachSelectionCleared();
+					this.MarkCaptionSelected();
 				}
 				this.cbo.SelectedIndex = value;
 			}
@@ -150,7 +150,7 @@ namespace GALNONIX.CommonControls.ComboBoxEx
 			{
 				if (value != null)
 				{
-					this.AttachSelectionCleared();
+					this.MarkCaptionSelected();
 				}
 				this.cbo.SelectedItem = value;
 			}
@@ -208,7 +208,7 @@ namespace GALNONIX.CommonControls.ComboBoxEx
 		#region Private Method
 		protected virtual void OnSelectionCleared()
 		{
-			this.DetachSelectionCleared();
+			this.MarkCaptionCleared();
 			this.SelectionCleared?.Invoke(this, EventArgs.Empty);
 		}
 
@@ -275,21 +275,21 @@ namespace GALNONIX.CommonControls.ComboBoxEx
 		{
 			if (this.cbo.SelectedIndex != -1)
 			{
-				this.AttachSelectionCleared();
+				this.MarkCaptionSelected();
 			}
 			else
 			{
-				this.DetachSelectionCleared();
+				this.MarkCaptionCleared();
 			}
 		}
 
-		private void DetachSelectionCleared()
+		private void MarkCaptionCleared()
 		{
 			this.lblText.Font = new Font(this.lblText.Font, FontStyle.Regular);
 			this.lblText.ForeColor = SystemColors.ControlText;
 		}
 
-		private void AttachSelectionCleared()
+		private void MarkCaptionSelected()
 		{
 			this.lblText.Font = new Font(this.lblText.Font, FontStyle.Bold);
 			this.lblText.ForeColor = Color.Blue;

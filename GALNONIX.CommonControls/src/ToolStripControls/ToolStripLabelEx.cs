@@ -24,7 +24,7 @@ namespace GALNONIX.CommonControls.ToolStripControls
 
         #endregion
 
-        #region Proprerties
+        #region Properties
 
         public LabelEx.LabelEx LabelExControl
         {

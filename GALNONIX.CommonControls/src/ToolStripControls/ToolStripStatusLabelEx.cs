@@ -40,12 +40,12 @@ namespace GALNONIX.CommonControls.ToolStripControls
             set
             {
                 this._tooltipText = value;
-                Control _parent = this.Parent;
+                Control parent = this.Parent;
                 // With no parent yet, the text is only stored and no tip is registered.
-                if (_parent != null)
+                if (parent != null)
                 {
                     // The tip covers the whole parent strip, not just this label's area.
-                    _tooltip.SetToolTip(_parent, value);
+                    _tooltip.SetToolTip(parent, value);
                 }
             }
         }
