@@ -142,33 +142,33 @@ namespace GALNONIX.CommonControls.UpDownControls
             }
         }
         
-        private int _increment_Promary = 1;
+        private int _increment_one = 1;
         [Category("_Properties")]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public int IncrementOne
         {
-            get => _increment_Promary;
+            get => _increment_one;
             set
             {
                 // Zero or negative steps are ignored, and the previous step stays.
                 if (value <= 0) return;
 
-                _increment_Promary = value;
+                _increment_one = value;
                 numericUpDownOne.Increment = value;
             }
         }
 
-        private int _increment_Secondary = 1;
+        private int _increment_two = 1;
         [Category("_Properties")]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public int IncrementTwo
         {
-            get => _increment_Secondary;
+            get => _increment_two;
             set
             {
                 if (value <= 0) return;
 
-                _increment_Secondary = value;
+                _increment_two = value;
                 numericUpDownTwo.Increment = value;
             }
         }
@@ -193,7 +193,7 @@ namespace GALNONIX.CommonControls.UpDownControls
             remove => numericUpDownTwo.ValueChanged -= value;
         }
 
-        private void numericUpDownPrimary_ValueChanged(object sender, EventArgs e)
+        private void numericUpDownOne_ValueChanged(object sender, EventArgs e)
         {
             // IntValues is a struct, so the copy is changed and then assigned back; Value.One = x
             // would change only a temporary. Setting One clears the all-equal flag, so a box that
@@ -204,7 +204,7 @@ namespace GALNONIX.CommonControls.UpDownControls
             Value = value;
         }
 
-        private void numericUpDownSecondary_ValueChanged(object sender, EventArgs e)
+        private void numericUpDownTwo_ValueChanged(object sender, EventArgs e)
         {
             if ((int)numericUpDownTwo.Value == Value.Two) return;
             var value = Value;
@@ -276,7 +276,7 @@ namespace GALNONIX.CommonControls.UpDownControls
             this.numericUpDownOne.Size = new Size(73, 29);
             this.numericUpDownOne.TabIndex = 102;
             this.numericUpDownOne.TextAlign = HorizontalAlignment.Center;
-            this.numericUpDownOne.ValueChanged += new EventHandler(this.numericUpDownPrimary_ValueChanged);
+            this.numericUpDownOne.ValueChanged += new EventHandler(this.numericUpDownOne_ValueChanged);
             // 
             // labelTwo
             // 
@@ -312,7 +312,7 @@ namespace GALNONIX.CommonControls.UpDownControls
             this.numericUpDownTwo.Size = new Size(73, 29);
             this.numericUpDownTwo.TabIndex = 106;
             this.numericUpDownTwo.TextAlign = HorizontalAlignment.Center;
-            this.numericUpDownTwo.ValueChanged += new EventHandler(this.numericUpDownSecondary_ValueChanged);
+            this.numericUpDownTwo.ValueChanged += new EventHandler(this.numericUpDownTwo_ValueChanged);
             // 
             // UpDownDual
             // 
