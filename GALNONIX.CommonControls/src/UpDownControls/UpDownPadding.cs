@@ -48,10 +48,10 @@ set {
 paddingValue = value;
 // NumericUpDown.Value throws ArgumentOutOfRangeException outside Minimum..Maximum. Each side must
 // lie within the range set through Minimum and Maximum, 0..100 by default.
-leftUpDown.Value = (decimal)value.Left;
-topUpDown.Value = (decimal)value.Top;
-rightUpDown.Value = (decimal)value.Right;
-bottomUpDown.Value = (decimal)value.Bottom;
+leftUpDown.Value = value.Left;
+topUpDown.Value = value.Top;
+rightUpDown.Value = value.Right;
+bottomUpDown.Value = value.Bottom;
 }
 }
 [System.ComponentModel.Category("_Properties")]
@@ -127,10 +127,10 @@ return maximum;
 }
 set {
 maximum = value;
-leftUpDown.Maximum = (decimal)value;
-topUpDown.Maximum = (decimal)value;
-rightUpDown.Maximum = (decimal)value;
-bottomUpDown.Maximum = (decimal)value;
+leftUpDown.Maximum = value;
+topUpDown.Maximum = value;
+rightUpDown.Maximum = value;
+bottomUpDown.Maximum = value;
 }
 }
 [System.ComponentModel.Category("_Properties")]
@@ -142,10 +142,10 @@ return minimum;
 }
 set {
 minimum = value;
-leftUpDown.Minimum = (decimal)value;
-topUpDown.Minimum = (decimal)value;
-rightUpDown.Minimum = (decimal)value;
-bottomUpDown.Minimum = (decimal)value;
+leftUpDown.Minimum = value;
+topUpDown.Minimum = value;
+rightUpDown.Minimum = value;
+bottomUpDown.Minimum = value;
 }
 }
 [System.ComponentModel.Category("_Properties")]
@@ -162,10 +162,10 @@ if (value <= 0) {
 return;
 }
 increment = value;
-leftUpDown.Increment = (decimal)value;
-topUpDown.Increment = (decimal)value;
-rightUpDown.Increment = (decimal)value;
-bottomUpDown.Increment = (decimal)value;
+leftUpDown.Increment = value;
+topUpDown.Increment = value;
+rightUpDown.Increment = value;
+bottomUpDown.Increment = value;
 }
 }
 /// <summary>

@@ -56,10 +56,10 @@ values = value;
 // Each member must lie within that box's own Minimum..Maximum, 0..100 unless changed. Otherwise
 // NumericUpDown.Value throws ArgumentOutOfRangeException, and the boxes after the failing one keep
 // their old values while the field already holds the new set.
-oneUpDown.Value = (decimal)value.One;
-twoUpDown.Value = (decimal)value.Two;
-threeUpDown.Value = (decimal)value.Three;
-fourUpDown.Value = (decimal)value.Four;
+oneUpDown.Value = value.One;
+twoUpDown.Value = value.Two;
+threeUpDown.Value = value.Three;
+fourUpDown.Value = value.Four;
 }
 }
 [System.ComponentModel.DesignerSerializationVisibility(System.ComponentModel.
@@ -135,7 +135,7 @@ return maximumOne;
 }
 set {
 maximumOne = value;
-oneUpDown.Maximum = (decimal)value;
+oneUpDown.Maximum = value;
 }
 }
 [System.ComponentModel.Category("_Properties")]
@@ -147,7 +147,7 @@ return maximumTwo;
 }
 set {
 maximumTwo = value;
-twoUpDown.Maximum = (decimal)value;
+twoUpDown.Maximum = value;
 }
 }
 [System.ComponentModel.Category("_Properties")]
@@ -159,7 +159,7 @@ return maximumThree;
 }
 set {
 maximumThree = value;
-threeUpDown.Maximum = (decimal)value;
+threeUpDown.Maximum = value;
 }
 }
 [System.ComponentModel.Category("_Properties")]
@@ -171,7 +171,7 @@ return maximumFour;
 }
 set {
 maximumFour = value;
-fourUpDown.Maximum = (decimal)value;
+fourUpDown.Maximum = value;
 }
 }
 /// <summary>
@@ -186,7 +186,7 @@ return minimumOne;
 }
 set {
 minimumOne = value;
-oneUpDown.Minimum = (decimal)value;
+oneUpDown.Minimum = value;
 }
 }
 [System.ComponentModel.Category("_Properties")]
@@ -198,7 +198,7 @@ return minimumTwo;
 }
 set {
 minimumTwo = value;
-twoUpDown.Minimum = (decimal)value;
+twoUpDown.Minimum = value;
 }
 }
 [System.ComponentModel.Category("_Properties")]
@@ -210,7 +210,7 @@ return minimumThree;
 }
 set {
 minimumThree = value;
-threeUpDown.Minimum = (decimal)value;
+threeUpDown.Minimum = value;
 }
 }
 [System.ComponentModel.Category("_Properties")]
@@ -222,7 +222,7 @@ return minimumFour;
 }
 set {
 minimumFour = value;
-fourUpDown.Minimum = (decimal)value;
+fourUpDown.Minimum = value;
 }
 }
 [System.ComponentModel.Category("_Properties")]
@@ -238,7 +238,7 @@ if (value <= 0) {
 return;
 }
 incrementOne = value;
-oneUpDown.Increment = (decimal)value;
+oneUpDown.Increment = value;
 }
 }
 [System.ComponentModel.Category("_Properties")]
@@ -253,7 +253,7 @@ if (value <= 0) {
 return;
 }
 incrementTwo = value;
-twoUpDown.Increment = (decimal)value;
+twoUpDown.Increment = value;
 }
 }
 [System.ComponentModel.Category("_Properties")]
@@ -268,7 +268,7 @@ if (value <= 0) {
 return;
 }
 incrementThree = value;
-threeUpDown.Increment = (decimal)value;
+threeUpDown.Increment = value;
 }
 }
 [System.ComponentModel.Category("_Properties")]
@@ -283,7 +283,7 @@ if (value <= 0) {
 return;
 }
 incrementFour = value;
-fourUpDown.Increment = (decimal)value;
+fourUpDown.Increment = value;
 }
 }
 /// <summary>
