@@ -104,7 +104,7 @@ namespace GALNONIX.CommonControls.AlertTile
 		/// <summary>
 		/// Tracks which color pair the next flash tick shows.
 		/// </summary>
-		private bool mouseDownReceived = false;
+		private bool flashShowsOriginal = false;
 
 		#endregion
 
@@ -689,7 +689,7 @@ namespace GALNONIX.CommonControls.AlertTile
 
             // The numeric addition happens before the string concatenation, so the output is
             // one-based. For example, Index 4 prints "5: ", and the default -1 prints "0: ".
-            return @Index + 1 + ": " +
+            return Index + 1 + ": " +
                 Data.Callsign + ", " +
                 Data.Country + ", Lotw=" + BooleanExtensions.YesNo(Data.IsLotw) + ", Eqsl=" + BooleanExtensions.YesNo(Data.IsEqsl);
 
@@ -3038,15 +3038,15 @@ namespace GALNONIX.CommonControls.AlertTile
                 sb.Append("LP Dist: ").AppendLine(distanceLp);
             }
 
-            string bearingSp = Data.BearingLP;
+            string bearingLp = Data.BearingLP;
 
-            if (bearingSp != string.Empty)
+            if (bearingLp != string.Empty)
             {
-                sb.Append("LP Dir: ").AppendLine(bearingSp);
+                sb.Append("LP Dir: ").AppendLine(bearingLp);
             }
 
             // A blank line follows only when at least one long-path value was written.
-            if (distanceLp != string.Empty | bearingSp != string.Empty)
+            if (distanceLp != string.Empty | bearingLp != string.Empty)
             {
                 sb.AppendLine();
             }
@@ -3144,7 +3144,7 @@ namespace GALNONIX.CommonControls.AlertTile
 
 
 
-            string date2 = Data.LotwDate;
+            string lotwDate = Data.LotwDate;
 
             // The LOTW line appears only when IsLotw is true, with the date in parentheses when
             // one is known.
@@ -3152,9 +3152,9 @@ namespace GALNONIX.CommonControls.AlertTile
             {
                 sb.Append("LOTW l");
 
-                if (date2 != string.Empty)
+                if (lotwDate != string.Empty)
                 {
-                    sb.Append(" (").Append(date2).AppendLine(")");
+                    sb.Append(" (").Append(lotwDate).AppendLine(")");
                 }
                 else
                 {
@@ -3227,7 +3227,7 @@ namespace GALNONIX.CommonControls.AlertTile
             Color backColor;
             Color foreColor;
 
-            if (mouseDownReceived == true)
+            if (flashShowsOriginal == true)
             {
 
                 backColor = ColorState.CallsignBackColor;
@@ -3277,7 +3277,7 @@ namespace GALNONIX.CommonControls.AlertTile
             FlagTxtMsg.Color = foreColor;
 
             // Flipping the flag here sets up the opposite color pair for the next tick.
-            mouseDownReceived = !mouseDownReceived;
+            flashShowsOriginal = !flashShowsOriginal;
 
         }
 
