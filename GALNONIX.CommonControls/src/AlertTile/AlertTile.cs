@@ -1016,7 +1016,6 @@ namespace GALNONIX.CommonControls.AlertTile
             );
 
             SolidBrush sb = new SolidBrush(textColor);
-            Pen tickMarkPen = new Pen(textColor);
 
             e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
 
@@ -1040,7 +1039,6 @@ namespace GALNONIX.CommonControls.AlertTile
 
             drawFormat.Dispose();
 
-            tickMarkPen.Dispose();
             sb.Dispose();
 
         }
@@ -1086,7 +1084,6 @@ namespace GALNONIX.CommonControls.AlertTile
             );
 
             SolidBrush sb = new SolidBrush(textColor);
-            Pen tickMarkPen = new Pen(textColor);
 
             e.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
 
@@ -1109,7 +1106,6 @@ namespace GALNONIX.CommonControls.AlertTile
             e.Graphics.DrawString(text, textFont, sb, rect, drawFormat);
             drawFormat.Dispose();
 
-            tickMarkPen.Dispose();
             sb.Dispose();
 
         }
@@ -1610,8 +1606,7 @@ namespace GALNONIX.CommonControls.AlertTile
             // gets erased. FlagB4_Initialize then invalidates the new area.
             Invalidate(FlagB4.ClientRectangle);
 
-            string x = e.ToString();
-            FlagB4_Initialize(x);
+            FlagB4_Initialize(e.ToString());
 
         }
 
@@ -1629,8 +1624,7 @@ namespace GALNONIX.CommonControls.AlertTile
 
             Invalidate(FlagCq.ClientRectangle);
 
-            string x = e.ToString();
-            FlagCq_Initialize(x);
+            FlagCq_Initialize(e.ToString());
 
         }
 
@@ -1648,8 +1642,7 @@ namespace GALNONIX.CommonControls.AlertTile
 
             Invalidate(FlagEqsl.ClientRectangle);
 
-            string x = e.ToString();
-            FlagEqsl_Initialize(x);
+            FlagEqsl_Initialize(e.ToString());
 
 
         }
@@ -1669,8 +1662,7 @@ namespace GALNONIX.CommonControls.AlertTile
 
             Invalidate(FlagLotw.ClientRectangle);
 
-            string x = e.ToString();
-            FlagLotw_Initialize(x);
+            FlagLotw_Initialize(e.ToString());
 
         }
 
@@ -1688,8 +1680,7 @@ namespace GALNONIX.CommonControls.AlertTile
 
             Invalidate(FlagTxtMsg.ClientRectangle);
 
-            string x = e.ToString();
-            FlagTxtMsg_Initialize(x);
+            FlagTxtMsg_Initialize(e.ToString());
 
         }
 
@@ -1711,8 +1702,7 @@ namespace GALNONIX.CommonControls.AlertTile
 
             Invalidate(Level.ClientRectangle);
 
-            string x = e.ToString();
-            Level_Initialize(x);
+            Level_Initialize(e.ToString());
 
         }
 
@@ -1735,8 +1725,7 @@ namespace GALNONIX.CommonControls.AlertTile
 
             Invalidate(TextB4.BackRectangle);
 
-            string x = e.ToString();
-            B4_Initialize(x);
+            B4_Initialize(e.ToString());
             
             
         }
@@ -1752,8 +1741,7 @@ namespace GALNONIX.CommonControls.AlertTile
 
             Invalidate(TextCallsign.BackRectangle);
 
-            string x = e.ToString();
-            Call_Initialize(x);
+            Call_Initialize(e.ToString());
             
 
         }
@@ -1770,8 +1758,7 @@ namespace GALNONIX.CommonControls.AlertTile
 
             Invalidate(TextCountry.BackRectangle);
 
-            string x = e.ToString();
-            Country_Initialize(x);
+            Country_Initialize(e.ToString());
 
         }
 
@@ -1787,8 +1774,7 @@ namespace GALNONIX.CommonControls.AlertTile
 
             Invalidate(TextMode.BackRectangle);
 
-            string x = e.ToString();
-            Mode_Initialize(x);
+            Mode_Initialize(e.ToString());
 
         }
 
@@ -1804,8 +1790,7 @@ namespace GALNONIX.CommonControls.AlertTile
 
             Invalidate(TextSignal.BackRectangle);
 
-            string x = e.ToString();
-            Signal_Initialize(x);
+            Signal_Initialize(e.ToString());
 
         }
 
@@ -1821,8 +1806,7 @@ namespace GALNONIX.CommonControls.AlertTile
 
             Invalidate(TextState.BackRectangle);
 
-            string x = e.ToString();
-            State_Initialize(x);
+            State_Initialize(e.ToString());
 
         }
 
@@ -2776,7 +2760,6 @@ namespace GALNONIX.CommonControls.AlertTile
 
             // When both the L and E markers are present, they show as "L/E". For example, "-12CQ
             // TX FT8LE" becomes "-12CQ TX FT8L/E".
-            sb.Replace("LE", "L/E");
             sb.Replace("LE", "L/E");
 
 
