@@ -241,7 +241,7 @@ namespace GALNONIX.Common
                 d = Math.PI - d;
 
             // The result is an arc length in km on a 6371 km sphere.
-            return 6371.0 * d;
+            return EARTH_RADIUS * d;
         }
 
         /// <summary>
