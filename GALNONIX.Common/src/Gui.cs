@@ -71,15 +71,14 @@ namespace GALNONIX.Common
         #endregion
 
         /// <summary>
-        /// Zero padding and non-zero padding both pass through unchanged. Measurement uses default
-        /// flags, so the result includes TextRenderer's own padding.
+        /// Measurement uses default flags, so the result includes TextRenderer's own padding.
         /// </summary>
         public static void AdjustSizeToContent( Control ctrl )
         {
-            var paddingTop    = ctrl.Padding.Top != 0 ? ctrl.Padding.Top : 0;
-            var paddingBottom = ctrl.Padding.Bottom != 0 ? ctrl.Padding.Bottom : 0;
-            var paddingLeft   = ctrl.Padding.Left != 0 ? ctrl.Padding.Left : 0;
-            var paddingRight  = ctrl.Padding.Right != 0 ? ctrl.Padding.Right : 0;
+            var paddingTop    = ctrl.Padding.Top;
+            var paddingBottom = ctrl.Padding.Bottom;
+            var paddingLeft   = ctrl.Padding.Left;
+            var paddingRight  = ctrl.Padding.Right;
             var sz            = TextRenderer.MeasureText( ctrl.Text, ctrl.Font );
             ctrl.Size = new Size( sz.Width + paddingLeft + paddingRight, sz.Height + paddingTop + paddingBottom );
         }
@@ -89,8 +88,8 @@ namespace GALNONIX.Common
         /// </summary>
         public static void AdjustHeightToContent( Control ctrl )
         {
-            var paddingTop    = ctrl.Padding.Top != 0 ? ctrl.Padding.Top : 0;
-            var paddingBottom = ctrl.Padding.Bottom != 0 ? ctrl.Padding.Bottom : 0;
+            var paddingTop    = ctrl.Padding.Top;
+            var paddingBottom = ctrl.Padding.Bottom;
             var sz            = TextRenderer.MeasureText( ctrl.Text, ctrl.Font );
             ctrl.Size = new Size( ctrl.Width, sz.Height + paddingTop + paddingBottom );
         }
@@ -100,8 +99,8 @@ namespace GALNONIX.Common
         /// </summary>
         public static void AdjustWidthToContent( Control ctrl )
         {
-            var paddingLeft  = ctrl.Padding.Left != 0 ? ctrl.Padding.Left : 0;
-            var paddingRight = ctrl.Padding.Right != 0 ? ctrl.Padding.Right : 0;
+            var paddingLeft  = ctrl.Padding.Left;
+            var paddingRight = ctrl.Padding.Right;
             var sz           = TextRenderer.MeasureText( ctrl.Text, ctrl.Font );
             ctrl.Size = new Size( sz.Width + paddingLeft + paddingRight, ctrl.Height );
         }
