@@ -1,8 +1,6 @@
 using System;
 namespace GALNONIX.Core
 {
-    using System;
-
     /// <summary>
     /// Assembly-level marker read back by the application; one instance per assembly since
     /// Inherited is false and AllowMultiple defaults to false.

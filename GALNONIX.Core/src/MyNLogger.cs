@@ -59,7 +59,7 @@ namespace GALNONIX.Core
             var config = new LoggingConfiguration();
 
             // Step 2. Create targets
-            var fileTarget2 = new FileTarget()
+            var fileTarget = new FileTarget()
             {
                 FileName = filepath,
                 Layout = @"${longdate} (${threadid}) [${level}] | ${logger} | ${callsite} (${stacktrace}) | ${message}",
@@ -69,10 +69,10 @@ namespace GALNONIX.Core
             };
 
             // Step 3. Add all targets to configuration object
-            config.AddTarget("file", fileTarget2);
+            config.AddTarget("file", fileTarget);
 
             // Step 4. Define rules of what is written where to the targets: 
-            config.LoggingRules.Add(new LoggingRule("*", NLog.LogLevel.Trace, NLog.LogLevel.Fatal, fileTarget2)); // Return all                     
+            config.LoggingRules.Add(new LoggingRule("*", NLog.LogLevel.Trace, NLog.LogLevel.Fatal, fileTarget)); // Return all                     
 
             return config;
         }

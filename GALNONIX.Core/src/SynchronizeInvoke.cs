@@ -28,10 +28,9 @@ namespace GALNONIX.Core
                 return;
             }
 
-            var args = new object[0];
             // Invoke blocks until the action finishes on the owning thread; exceptions from the
             // action surface to this caller.
-            sync.Invoke(action, args);
+            sync.Invoke(action, new object[0]);
         }
     }
 }
