@@ -45,14 +45,12 @@ namespace GALNONIX.Common
         /// </summary>
         public static void CreateEmptyFile(string filename)
         {
-            var f = File.Create(filename);
-            f.Dispose();
+            File.Create(filename).Dispose();
         }
 
         public static void CreateEmptyFile(FileInfo file)
         {
-            var f = file.Create();
-            f.Dispose();
+            file.Create().Dispose();
         }
     }
 }

@@ -262,7 +262,6 @@ namespace GALNONIX.Common
             e.Graphics.FillRectangle( brush, rectangle );
 
             var textBrush    = new SolidBrush( foreColor );
-            var textPen      = new Pen( foreColor );
             // Changes the hint on the shared Graphics and does not restore it, so later drawing in
             // the same paint event stays antialiased.
             e.Graphics.TextRenderingHint = TextRenderingHint.AntiAlias;
@@ -274,7 +273,6 @@ namespace GALNONIX.Common
             };
             e.Graphics.DrawString( text, font, textBrush, rectangle, stringFormat );
             stringFormat.Dispose();
-            textPen.Dispose();
             textBrush.Dispose();
             brush.Dispose();
         }

@@ -3721,7 +3721,6 @@ namespace GALNONIX.CommonControls.AlertTile
                     posX = holdRect.Left - width - contentPadding.Right - 1;
 
                     // vertical center must count for font size and flag size                          
-                    holdRect = TextCallsign.TextRectangle;
                     // This vertically centers the flag on the text line. For example, text top 10
                     // and height 16 with a flag height 8 gives 10 + 8 - 4 = 14.
                     posY = holdRect.Top + holdRect.Height / 2 - height / 2;
@@ -3738,7 +3737,6 @@ namespace GALNONIX.CommonControls.AlertTile
                     posX = holdRect.Left + holdRect.Width + contentPadding.Left + 1;
 
                     // vertical center must count for font size and flag size                          
-                    holdRect = TextCallsign.TextRectangle;
                     posY = holdRect.Top + holdRect.Height / 2 - height / 2;
 
 
@@ -3754,7 +3752,6 @@ namespace GALNONIX.CommonControls.AlertTile
                     posX = holdRect.Left - width - contentPadding.Right - 1;
 
                     // vertical center must count for font size and flag size                          
-                    holdRect = TextCountry.TextRectangle;
                     posY = holdRect.Top + holdRect.Height / 2 - height / 2;
 
                     break;
@@ -3768,7 +3765,6 @@ namespace GALNONIX.CommonControls.AlertTile
                     posX = holdRect.Left + holdRect.Width + contentPadding.Left + 1;
 
                     // vertical center must count for font size and flag size                        
-                    holdRect = TextCountry.TextRectangle;
                     posY = holdRect.Top + holdRect.Height / 2 - height / 2;
 
 
@@ -3778,8 +3774,7 @@ namespace GALNONIX.CommonControls.AlertTile
             
 
             // Only the position is computed. The size is always contentSize as given.
-            var hold = new Point(posX, posY);
-            return new Rectangle(hold, contentSize);
+            return new Rectangle(new Point(posX, posY), contentSize);
 
         }
 
